@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class controller : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Returns to the menu as soon as pjw reports nothing shown.
+		if (pjw.isShow () == false) {
+						Application.LoadLevel ("Menu");
+				}
+	}
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class shoot : MonoBehaviour {
+public GameObject cam;
+public bool push;
+public GameObject camc;
+private int otv;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Input.GetMouseButtonDown (0)) {
+			Vector3 p = cam.camera.ScreenToWorldPoint (Input.mousePosition);
+			RaycastHit2D hit = Physics2D.Raycast (p, Vector3.forward);
+			
+			if (hit.collider != null && hit.collider.tag == "shoot") {
+				
+				push = true;
+			}
+		}
+		// While held, the cue pulls back for 48 frames then pushes forward; the counter wraps
+		// after 100.
+		if (push) {
+			otv++;
+			if (otv < 49) {
+				camc.GetComponent<CameraController> ()._mheel = -0.1f;
+			} else {
+				camc.GetComponent<CameraController> ()._mheel = 0.1f;
+			}
+			if(otv>100){
+				otv=0;
+			}
+		}
+		// Releasing over the "shoot" button fires; releasing elsewhere cancels.
+		if (!Input.GetMouseButton (0)) {
+			if (push) {
+				push = false;
+				Vector3 p = cam.camera.ScreenToWorldPoint (Input.mousePosition);
+				RaycastHit2D hit = Physics2D.Raycast (p, Vector3.forward);
+				
+				if (hit.collider != null && hit.collider.tag == "shoot") {
+					camc.GetComponent<CameraController> ()._shoot = true;
+				}
+			}
+		}
+	}
+}
