@@ -9,8 +9,8 @@ public class controller : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Returns to the menu as soon as pjw reports nothing shown.
-		if (pjw.isShow () == false) {
+		// Returns to the menu as soon as PlayCalratroOverlay reports nothing shown.
+		if (PlayCalratroOverlay.isShow () == false) {
 						Application.LoadLevel ("Menu");
 				}
 	}

@@ -17,10 +17,10 @@ public class exit : MonoBehaviour {
 			
 						// Only a click on this object's 2D collider counts.
 						if (hit.collider != null && hit.collider.gameObject == gameObject) {
-								// Both cameras are switched off before pjw.Show.
+								// Both cameras are switched off before PlayCalratroOverlay.Show.
 								cam.SetActive (false);
 								cam2.SetActive (false);
-								pjw.Show (1, string.Empty);
+								PlayCalratroOverlay.Show (1, string.Empty);
 						}
 				}
 	}

@@ -21,12 +21,12 @@ public GameObject cam;
 										PlayerPrefs.SetInt ("WithPC", 1);
 										// An ad is requested before both modes load the same
 										// "TwoPlayers" scene.
-										pads.show();
+										AdRouter.ShowAd();
 										Application.LoadLevel ("TwoPlayers");
 								}
 								if (hit.collider.tag == "2players") {
 										PlayerPrefs.SetInt ("WithPC", 0);
-										pads.show();
+										AdRouter.ShowAd();
 										Application.LoadLevel ("TwoPlayers");
 								}
 						}
