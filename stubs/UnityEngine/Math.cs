@@ -69,7 +69,7 @@ namespace UnityEngine {
 
 		static float Wrap (float radians) {
 			float d = radians * Mathf.Rad2Deg;
-			return d < 0 ? d + 360 : d;
+			return d < 0 ? d + 360 : d + 0f;
 		}
 
 		public static Quaternion operator * (Quaternion a, Quaternion b) {
