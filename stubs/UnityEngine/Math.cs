@@ -91,7 +91,7 @@ namespace UnityEngine {
 		public float x, y, width, height;
 		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 		public bool Contains (Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
-		public override string ToString () { return "(" + x + ", " + y + ", " + width + "x" + height + ")"; }
+		public override string ToString () { return "(" + x.ToString ("0.##") + ", " + y.ToString ("0.##") + ", " + width.ToString ("0.##") + "x" + height.ToString ("0.##") + ")"; }
 	}
 
 	public struct Color {

@@ -57,7 +57,8 @@ namespace UnityEngine {
 			Engine.objects.Add (go);
 			var children = new List<Transform> ();
 			foreach (Transform child in original.transform.children) {
-				children.Add (Copy (child.gameObject, map).transform);
+				Copy (child.gameObject, map);
+				children.Add ((Transform)map [child]);
 			}
 			((Transform)map [original.transform]).children = children;
 			return go;
