@@ -14,6 +14,7 @@ static class Program {
 		Engine.levels = Scenes.Names;
 		Engine.build = Scenes.Build;
 		Engine.LoadLevel (args.Length > 0 ? args [0] : "Menu");
+		Frames (1);
 		string line;
 		while (!Engine.Quitting && (line = Console.ReadLine ()) != null) {
 			string[] words = line.Trim ().Split (new[] { ' ' }, 2);
