@@ -4,7 +4,7 @@
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum TextAnchor { UpperLeft, MiddleLeft, MiddleCenter, MiddleRight }
+	public enum TextAnchor { MiddleLeft, MiddleCenter, MiddleRight }
 
 	public class Texture : Object {
 		public Texture (string name) { this.name = name; }

@@ -112,7 +112,6 @@ namespace UnityEngine {
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public GameObject gameObject { get { return this; } }
 
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive (bool value) { active = value; }
 
@@ -220,7 +219,6 @@ namespace UnityEngine {
 		}
 
 		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public void Rotate (float xAngle, float yAngle, float zAngle) {
 			localRotation = localRotation * Quaternion.Euler (xAngle, yAngle, zAngle);
