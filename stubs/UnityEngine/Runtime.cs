@@ -103,6 +103,7 @@ namespace UnityEngine {
 		internal static List<Component> awake = new List<Component> ();
 		internal static List<KeyValuePair<Object, float>> destroy = new List<KeyValuePair<Object, float>> ();
 		internal static bool quit;
+		static GUITexture _hover;
 
 		internal static List<T> All<T> () where T : Component {
 			var list = new List<T> ();
@@ -113,7 +114,6 @@ namespace UnityEngine {
 			}
 			return list;
 		}
-		static GUITexture _hover;
 
 		/// <summary>Level names by index, and the host's builder of a level's objects.</summary>
 		public static string[] levels = new string[0];
