@@ -34,10 +34,10 @@ public class ChartboostAdAgent : MonoBehaviour {
 
 	internal static void Load (string kind, string location, bool hide, HashSet<string> kept) {
 		if (!ChartboostAd.Instance ().fill) {
-			Raise (kind == "Interstitial" ? OnFailedToReceiveAdInterstitial : kind == "MoreApps" ? OnFailedToReceiveAdMoreApps : OnFailedToReceiveAdRewardedVideo, location, "NO_AD_FOUND");
+			Raise (Pick (kind, OnFailedToReceiveAdInterstitial, OnFailedToReceiveAdMoreApps, OnFailedToReceiveAdRewardedVideo), location, "NO_AD_FOUND");
 			return;
 		}
-		Raise (kind == "Interstitial" ? OnReceiveAdInterstitial : kind == "MoreApps" ? OnReceiveAdMoreApps : OnReceiveAdRewardedVideo, location);
+		Raise (Pick (kind, OnReceiveAdInterstitial, OnReceiveAdMoreApps, OnReceiveAdRewardedVideo), location);
 		kept.Add (location);
 		if (!hide) {
 			Show (kind, location, kept);
@@ -48,11 +48,16 @@ public class ChartboostAdAgent : MonoBehaviour {
 		if (!kept.Remove (location)) {
 			return;
 		}
-		Raise (kind == "Interstitial" ? OnPresentScreenInterstitial : kind == "MoreApps" ? OnPresentScreenMoreApps : OnPresentScreenRewardedVideo, location);
-		Raise (kind == "Interstitial" ? OnDismissScreenInterstitial : kind == "MoreApps" ? OnDismissScreenMoreApps : OnDismissScreenRewardedVideo, location);
+		Raise (Pick (kind, OnPresentScreenInterstitial, OnPresentScreenMoreApps, OnPresentScreenRewardedVideo), location);
+		Raise (Pick (kind, OnDismissScreenInterstitial, OnDismissScreenMoreApps, OnDismissScreenRewardedVideo), location);
 		if (kind == "RewardedVideo" && OnAdRewardedVideoCompleted != null) {
 			OnAdRewardedVideoCompleted (location, ChartboostAd.Reward);
 		}
+	}
+
+	/// <summary>The event of the kind of ad: "Interstitial", "MoreApps" or "RewardedVideo".</summary>
+	static T Pick<T> (string kind, T interstitial, T moreApps, T rewardedVideo) {
+		return kind == "Interstitial" ? interstitial : kind == "MoreApps" ? moreApps : rewardedVideo;
 	}
 
 	static void Raise (LocationEvent e, string location) {
