@@ -7,8 +7,13 @@ public class ChartboostAdTest : MonoBehaviour {
 	/// Three buttons fit across the shorter screen side: 40 px covers the 10 px margins and gaps,
 	/// e.g. a 480 px side gives (480-40)/3 ≈ 146.7 px per button.
 	/// </summary>
-	private float _buttonWidth = (Mathf.Min(Screen.height, Screen.width) - 40f) / 3f;
+	private float _buttonWidth;
 	private float _buttonHeight = 60;
+	
+	private void Awake() {
+		// The screen may not be asked for while the component is constructed.
+		_buttonWidth = (Mathf.Min(Screen.height, Screen.width) - 40f) / 3f;
+	}
 	
 	private void OnGUI() {
 		// Buttons sit in a 3-column grid, x at 10, 20+w and 30+2w; rows are 100 px apart starting

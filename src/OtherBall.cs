@@ -10,7 +10,7 @@ public class OtherBall : MonoBehaviour
 
 	void OnCollisionEnter (Collision other)
 	{
-		float impulse = Mathf.Max(rigidbody.velocity.x, rigidbody.velocity.z);
+		float impulse = rigidbody.velocity.magnitude;
 		// Only balls tagged Ball or MainBall make a sound.
 		if (other.gameObject.tag == "Ball" || other.gameObject.tag == "MainBall") {
 			// Volume is one hundredth of impulse, so a speed of 50 plays at 0.5.

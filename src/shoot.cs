@@ -19,10 +19,11 @@ private int otv;
 			if (hit.collider != null && hit.collider.tag == "shoot") {
 				
 				push = true;
+				otv = 0;
 			}
 		}
-		// While held, the cue pulls back for 48 frames then pushes forward; the counter wraps
-		// after 100.
+		// While held, the cue pulls back for 48 frames then pushes forward; the counter starts
+		// at each press and wraps after 100.
 		if (push) {
 			otv++;
 			if (otv < 49) {

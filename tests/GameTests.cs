@@ -43,9 +43,13 @@ public class GameTests {
 
 	[Fact]
 	public void ReleasingOffTheShootButtonCancelsTheShot () {
-		string output = Example.Run ("TwoPlayers", "mouse Shoot", "down 0", "frames 10", "mouse 300 400", "up 0", "frames 100", "screen");
-		Assert.DoesNotContain ("sound: Camera", output);
-		Assert.Equal (new[] { -2.5f, 0.15f, 0f }, BallAt (Example.Screens (output) [0], "Ball Main"));
+		string output = Example.Run ("TwoPlayers", Commands ("mouse Shoot", "down 0", "frames 45", "mouse 300 400", "up 0", "frames 100", "screen",
+			"mouse 300 400", "down 0", "axis 6 0", "up 0", FullShot, "frames 400", "screen"));
+		string[] screens = Example.Screens (output);
+		Assert.DoesNotContain ("sound: Camera", output.Substring (0, output.IndexOf ("> screen")));
+		Assert.Equal (new[] { -2.5f, 0.15f, 0f }, BallAt (screens [0], "Ball Main"));
+		// The next press pulls the cue back from the start, so the shot is a full one.
+		Assert.InRange (BallAt (screens [1], "Ball Main") [2], -8.3f, -8.1f);
 	}
 
 	[Fact]
@@ -123,5 +127,6 @@ public class GameTests {
 		string output = Example.Run ("TwoPlayers", Commands (FullShot, "frames 100"));
 		Assert.Contains ("sound: Ball Main impact volume 0\n", output);
 		Assert.Contains ("sound: Ball 1 impact volume 0.04\n", output);
+		Assert.DoesNotContain ("volume -", output);
 	}
 }
