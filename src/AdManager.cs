@@ -29,9 +29,9 @@ public class AdManager : MonoBehaviour
 		
 		AdRouter.Host = gameObject;
 		ChartboostAd.Instance ().Init (ChartboostAppId, csig, false);
-		AdRouter.giad = this.giad;
+		AdRouter.InterstitialAdUnitId = giad;
 	
-		AdRouter.banerid = this.banerid;
+		AdRouter.BannerAdUnitId = banerid;
 		
 
 		ChartboostAdAgent.OnFailedToReceiveAdInterstitial += OnFailedToReceiveAdInterstitial;
@@ -41,7 +41,7 @@ public class AdManager : MonoBehaviour
 	{
 		// Only NO_AD_FOUND falls back to AdMob. Any other error shows no ad.
 		if (err.IndexOf ("NO_AD_FOUND") > -1) {
-			AdmobAd.Instance ().Init (AdRouter.giad);
+			AdmobAd.Instance ().Init (AdRouter.InterstitialAdUnitId);
 			AdmobAd.Instance ().LoadInterstitialAd ();
 			AdmobAd.Instance ().ShowInterstitialAd ();
 			// Moves the failed Chartboost show over to AdMob's count.
@@ -62,7 +62,7 @@ public class AdManager : MonoBehaviour
 		} 
 		else {
 			AdRouter.AdmobShowCount++;
-			AdmobAd.Instance ().Init (AdRouter.giad);
+			AdmobAd.Instance ().Init (AdRouter.InterstitialAdUnitId);
 			AdmobAd.Instance ().LoadInterstitialAd ();
 			AdmobAd.Instance ().ShowInterstitialAd ();
 		}

@@ -3,8 +3,8 @@ using UnityEngine;
 public static class AdRouter
 {
 	public static GameObject Host;
-	public static string giad;
-	public static string banerid;
+	public static string InterstitialAdUnitId;
+	public static string BannerAdUnitId;
 	/// <summary>
 	/// Both counts start at 1 so the ratio in ShowInterstitial never divides by zero.
 	/// </summary>

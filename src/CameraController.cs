@@ -70,7 +70,7 @@ void Awake () {
 void Start () {
 	
 //AdMob BannerAd bottom Banner
-AdmobAd.Instance().Init(AdRouter.banerid);
+AdmobAd.Instance().Init(AdRouter.BannerAdUnitId);
 AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.SmartBanner, AdmobAd.AdLayout.BottomCenter);
 AdmobAd.Instance().ShowBannerAd();
 	

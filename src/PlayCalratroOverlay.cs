@@ -8,14 +8,14 @@ public static class PlayCalratroOverlay
 	/// Looked up once, when the class is first used. GameObject.Find skips inactive objects, so
 	/// PlayCalratro must be active then.
 	/// </summary>
-	private static GameObject P = GameObject.Find ("PlayCalratro");
+	private static GameObject overlay = GameObject.Find ("PlayCalratro");
 	private static bool show = true;
 	public static bool isConnection = true;
 	private static bool first = true;
 	
 	public static void Show (int _param = 0, string _scene_return = "")
 	{
-		P.SetActive (true);
+		overlay.SetActive (true);
 		show = true;
 		scene_return = _scene_return;
 
@@ -23,16 +23,16 @@ public static class PlayCalratroOverlay
 		// first, so the reload happens once.
 		if (!isConnection) {
 			isConnection = true;
-			P.GetComponent<playjowee> ().LoadConfig ();
+			overlay.GetComponent<playjowee> ().LoadConfig ();
 		}
 		param = _param;
-		P.GetComponent<playjowee> ().setSpriteExit ();
+		overlay.GetComponent<playjowee> ().setSpriteExit ();
 	}
 
 	public static void Hide ()
 	{
 
-		P.SetActive (false);
+		overlay.SetActive (false);
 		show = false;
 		// Any Hide ends the first run that logoback checks.
 		first = false;

@@ -4,7 +4,7 @@ public class shoot : MonoBehaviour {
 public GameObject cam;
 public bool push;
 public GameObject camc;
-private int otv;
+private int heldFrames;
 	// Use this for initialization
 	void Start () {
 	
@@ -19,20 +19,20 @@ private int otv;
 			if (hit.collider != null && hit.collider.tag == "shoot") {
 				
 				push = true;
-				otv = 0;
+				heldFrames = 0;
 			}
 		}
 		// While held, the cue pulls back for 48 frames then pushes forward; the counter starts
 		// at each press and wraps after 100.
 		if (push) {
-			otv++;
-			if (otv < 49) {
+			heldFrames++;
+			if (heldFrames < 49) {
 				camc.GetComponent<CameraController> ()._mheel = -0.1f;
 			} else {
 				camc.GetComponent<CameraController> ()._mheel = 0.1f;
 			}
-			if(otv>100){
-				otv=0;
+			if(heldFrames>100){
+				heldFrames=0;
 			}
 		}
 		// Releasing over the "shoot" button fires; releasing elsewhere cancels.
