@@ -82,7 +82,7 @@ _cueT = _camT.FindChild("Cue");
 _posT = _cueT.FindChild("Position");
 	
 _mainCamera = _camT.FindChild("Camera").gameObject;
-_tableCamera = GameObject.Find("TableCamera").gameObject;
+_tableCamera = GameObject.Find("TableCamera");
 // The table camera stays off until place mode turns it on.
 _tableCamera.SetActive(false);
 	
@@ -192,7 +192,7 @@ _camT.rotation = Quaternion.LookRotation(_T.position - _camT.position);
 // 0.01 is the cheat cue distance; while set, the wheel/press adjustment is skipped.
 if (_cueZ != 0.01f) {
 // Cue pull-back stays in 1.4–2.4; shot force is 400·|2.45−z|, so 1.4 gives 420 and 2.4 gives 20.
-_cueZ = Mathf.Clamp(_cueZ+=_mheel, 1.4f, 2.4f);
+_cueZ = Mathf.Clamp(_cueZ + _mheel, 1.4f, 2.4f);
 }
 // _mheel is a per-frame delta and is consumed here.
 _mheel = 0;
@@ -202,8 +202,7 @@ _cueT.localPosition = Vector3.MoveTowards(_cueT.localPosition, new Vector3(_cueX
 Debug.DrawRay(_cueT.position, _cueT.right);
 // The aim point is where the cue's right axis hits the cue ball; shots push from that point.
 if(Physics.Raycast(_cueT.position, _cueT.right, out _hit, 100)){
-Collider hitbot = _hit.collider;
-if (hitbot.tag == "MainBall") {
+if (_hit.collider.tag == "MainBall") {
 _posT.position = _hit.point;
 }
 }
@@ -215,7 +214,7 @@ _posT.position = _hit.point;
 private void AddGoal () {
 // Any ball potted keeps the turn for the current player.
 ThisTurnBalls++;
-if (WhoseTurn == false) {
+if (!WhoseTurn) {
 Player1Score++;
 } else {
 Player2Score++;
@@ -306,7 +305,7 @@ Target.position = _placeTarget.transform.FindChild("Graphics").position;
 PlaceMode(false);
 	}
 }
-if (_shoot == true && !_ballPushed) {
+if (_shoot && !_ballPushed) {
 	_shoot = false;
 if (!_placeMode) {
 _camT.FindChild("Camera").audio.Play();
@@ -325,8 +324,8 @@ _mouseScript.enabled = false;
 }	
 // Right mouse drag offsets the cue tip: x within ±0.1, y within ±0.05; mouse look is off
 // meanwhile.
-_cueX = Mathf.Clamp(_cueX += Input.GetAxis ("Mouse X") / 8, -0.1f, 0.1f);
-_cueY = Mathf.Clamp(_cueY += Input.GetAxis ("Mouse Y") / 8, -0.05f, 0.05f);
+_cueX = Mathf.Clamp(_cueX + Input.GetAxis ("Mouse X") / 8, -0.1f, 0.1f);
+_cueY = Mathf.Clamp(_cueY + Input.GetAxis ("Mouse Y") / 8, -0.05f, 0.05f);
 }else if (!_mouseScript.enabled) {
 _mouseScript.enabled = true;
 }
@@ -431,26 +430,26 @@ Target.position = _placeTarget.transform.FindChild("Graphics").position;
 _pcTimer = Random.Range(0.2f, 0.4f);
 PlaceMode(false);
 }else if(!_placeMode && !_ballPushed){
-Transform _ballToShoot = null;
+Transform ballToShoot = null;
 // Picks a random object ball; loops until one is chosen, so with no object balls left this never
 // ends.
-while (_ballToShoot == null) {
+while (ballToShoot == null) {
 foreach(Rigidbody rigid in _balls) {
 if (rigid != null && rigid.gameObject.tag != "MainBall" ) {
 if (Random.Range(0, 2) == 1) {
-_ballToShoot = rigid.transform;
+ballToShoot = rigid.transform;
 break;
-}else if(_ballToShoot != null){
+}else if(ballToShoot != null){
 break;
 }
 }
 }
 }
-print(_ballToShoot.name);
+print(ballToShoot.name);
 _camT.FindChild("Camera").audio.Play();
 // Computer power range 1.4–2.2 gives forces 420 down to 100.
 _cueZ = Random.Range(1.4f, 2.2f);
-Target.rigidbody.AddForceAtPosition((_ballToShoot.position + new Vector3(Random.Range(0.3f, -0.3f), 0f, Random.Range(0.3f, -0.3f)) - Target.position).normalized * (400f * Mathf.Abs(2.45f - _cueZ)), _ballToShoot.position);
+Target.rigidbody.AddForceAtPosition((ballToShoot.position + new Vector3(Random.Range(0.3f, -0.3f), 0f, Random.Range(0.3f, -0.3f)) - Target.position).normalized * (400f * Mathf.Abs(2.45f - _cueZ)), ballToShoot.position);
 _ballPushed = true;
 _timer = 1;
 }

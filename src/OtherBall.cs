@@ -10,11 +10,11 @@ public class OtherBall : MonoBehaviour
 
 	void OnCollisionEnter (Collision other)
 	{
-		float impulse = rigidbody.velocity.magnitude;
+		float speed = rigidbody.velocity.magnitude;
 		// Only balls tagged Ball or MainBall make a sound.
 		if (other.gameObject.tag == "Ball" || other.gameObject.tag == "MainBall") {
-			// Volume is one hundredth of impulse, so a speed of 50 plays at 0.5.
-			audio.PlayOneShot(Impact, impulse * 0.01f);
+			// Volume is one hundredth of speed, so a speed of 50 plays at 0.5.
+			audio.PlayOneShot(Impact, speed * 0.01f);
 		}
 	}
 	

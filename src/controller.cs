@@ -10,7 +10,7 @@ public class controller : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Returns to the menu as soon as PlayCalratroOverlay reports nothing shown.
-		if (PlayCalratroOverlay.isShow () == false) {
+		if (!PlayCalratroOverlay.isShow ()) {
 						Application.LoadLevel ("Menu");
 				}
 	}
