@@ -98,8 +98,8 @@ public class Interface : MonoBehaviour {
 		_temp.guiTexture.pixelInset = new Rect(6, Screen.height - 54, Screen.width * 272 / 1080 + 23, 48);
 		_temp.guiTexture.texture = ForceBG;
 		_temp.guiTexture.color = new Color(0.2f, 0.2f, 0.2f, 1);
-		// CameraController receives the bar pair, presumably so it can show or hide them; Update
-		// resizes the bar only while enabled.
+		// CameraController receives the bar pair so it can show or hide them; Update resizes the
+		// bar only while enabled.
 		_ccScript.Textures[0] = _temp.guiTexture;
 		
 		_temp = Instantiate(GUITextureObject, Vector3.zero + new Vector3(0, 0, 1), Quaternion.identity) as GameObject;
@@ -136,8 +136,8 @@ public class Interface : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Reached only through SendMessage or similar, since nothing shown calls it; must run once,
-	/// because _texs entries are destroyed and reused.
+	/// Reached through CameraController's SendMessage when the game ends; must run once, because
+	/// _texs entries are destroyed and reused.
 	/// </summary>
 	private void ShowWinGUI() {
 		foreach (GameObject go in _texs) {
